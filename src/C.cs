@@ -108,7 +108,7 @@ namespace DraroBex
             if (name == null)
             {
                 name = "English";
-                Registry.SetValue(regentry, null, "eng");
+                Registry.SetValue(regentry, "", "eng");
             }
             CurrentString = Resources.strCurrent + name;
         }
@@ -120,7 +120,7 @@ namespace DraroBex
         public void SetRegistryToCurrent()
         {
             if (CurrentSelection != null) {
-                Registry.SetValue(regentry, null, CurrentSelection.Code);
+                Registry.SetValue(regentry, "", CurrentSelection.Code);
                 CurrentString = Resources.strCurrent + CurrentSelection.Name;
             }
         }

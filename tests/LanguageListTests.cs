@@ -37,5 +37,42 @@ namespace DraroBex.Tests
             Assert.Equal(new[] { "Select your language", "OK", "Apply", "Cancel" },
                 new[] { Resources.strTitle, Resources.strOK, Resources.strApply, Resources.strCancel });
         }
+
+        [Fact]
+        public void StoresTheChosenLanguage()
+        {
+            var list = Open("jpn");
+            var changed = new List<string>();
+            ((INotifyPropertyChanged)list).PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+
+            list.CurrentSelection = list[2];
+            list.SetRegistryToCurrent();
+
+            Assert.Equal("chs", Stored());
+            Assert.Equal(Current + "简体中文 (GB2312)", list.CurrentString);
+            Assert.Contains("CurrentString", changed);
+        }
+
+        [Fact]
+        public void MatchesTheStoredCodeIgnoringCaseAndResetsAnUnknownOne()
+        {
+            Assert.Equal("rus", Open("RUS").CurrentSelection.Code);
+
+            var list = Open("xyz");
+            Assert.Null(list.CurrentSelection);
+            Assert.Equal(Current + "English", list.CurrentString);
+            Assert.Equal("eng", Stored());
+        }
+
+        [Fact]
+        public void ApplyWithNothingSelectedChangesNothing()
+        {
+            var list = Open("xyz");
+
+            list.SetRegistryToCurrent();
+
+            Assert.Equal("eng", Stored());
+            Assert.Equal(Current + "English", list.CurrentString);
+        }
     }
 }
