@@ -63,7 +63,7 @@ namespace DraroBex
         /// Raises change notification only for Name; Code never notifies.
         /// </summary>
         public string Name { get => _name; set { _name = value; FirePropertyChanged("Name"); } }
-        public LanguageItem(string init, string code) { Name = init; Code = code; }
+        public LanguageItem(string name, string code) { Name = name; Code = code; }
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
